@@ -7,13 +7,12 @@ namespace SkyheimRus.Patches
     class PieceTable_Patches
     {
         /// <summary>
-        /// Hooks GetSelectedPiece despite the method name. It scans on each call until the flag is
-        /// set. Only the first matching piece found in any table is renamed, and then scanning
-        /// stops for good.
+        /// Scans on each call to GetSelectedPiece until the flag is set. Only the first matching
+        /// piece found in any table is renamed, and then scanning stops for good.
         /// </summary>
         [HarmonyPrefix]
         [HarmonyPatch( "GetSelectedPiece" )]
-        public static bool PrefixAwake( PieceTable __instance )
+        public static bool PrefixGetSelectedPiece( PieceTable __instance )
         {
             if ( !SkyheimRus.m_piece_changed ) {
                 foreach ( GameObject go in __instance.m_pieces ) {
