@@ -8,7 +8,7 @@ namespace SkyheimRus.Patches
     {
         [HarmonyPostfix]
         [HarmonyPatch( "GetHoverText" )]
-        public static void PostfixGetHoverText( CraftingStation_Patches __instance,
+        public static void PostfixGetHoverText( CraftingStation __instance,
                                                 ref string ___m_name,
                                                 ref string __result )
         {
