@@ -23,8 +23,8 @@ namespace SkyheimRus.Patches
                 // Armor is printed with a minus sign because infusion lowers it.
                 text += $"\nМодификатор брони: <color=orange>-{__instance.ArmorModifier * 100}%</color>";
             }
-            string str = StatusEffect.GetTimeString(__instance.CraftingTime, true, true);
-            __result = text + "\nВремя создания: <color=orange>" + str + "</color>";
+            string time = StatusEffect.GetTimeString(__instance.CraftingTime, true, true);
+            __result = text + "\nВремя создания: <color=orange>" + time + "</color>";
         }
     }
 }

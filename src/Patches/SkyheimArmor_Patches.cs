@@ -15,25 +15,25 @@ namespace SkyheimRus.Patches
         public static void PostfixItemDropGetTooltipPostfix( skyheim.SkyheimArmor __instance,
                                                              object[] __args )
         {
-            string str1 = (string)__args[1];
+            string tooltip = (string)__args[1];
             ItemDrop.ItemData data = (ItemDrop.ItemData)__args[0];
             // The eitr bonus is stored as a string and shown as is. Items without it are left
             // unchanged.
-            string str2 = CommonUtils.Get<string>(data.m_customData, "sh_mod_eitr", null);
-            if ( str2 != null ) {
-                string str3 = "\n\nПропитано Эйтром\nМаксимум Эйтра: <color=orange>+" + str2 + "</color>";
+            string eitr = CommonUtils.Get<string>(data.m_customData, "sh_mod_eitr", null);
+            if ( eitr != null ) {
+                string infusion = "\n\nПропитано Эйтром\nМаксимум Эйтра: <color=orange>+" + eitr + "</color>";
                 float eitrRegenModifier = CommonUtils.Get<float>(data.m_customData, "sh_mod_eitr_regen", 0.0f);
                 if ( eitrRegenModifier > 0.0 ) {
                     // The cast truncates the percentage: 0.157 is shown as 15%.
-                    str3 += string.Format("\nРегенерация Эйтра: <color=orange>+{0}%</color>", ( int )(eitrRegenModifier * 100.0));
+                    infusion += string.Format("\nРегенерация Эйтра: <color=orange>+{0}%</color>", ( int )(eitrRegenModifier * 100.0));
                 }
                 float armorModifier = CommonUtils.Get<float>(data.m_customData, "sh_mod_armor", 0.0f);
                 if ( armorModifier > 0.0 ) {
-                    str3 += string.Format("\nБроня: <color=orange>-{0}%</color>", ( int )(armorModifier * 100.0));
+                    infusion += string.Format("\nБроня: <color=orange>-{0}%</color>", ( int )(armorModifier * 100.0));
                 }
                 // Appends the infusion lines by writing the extended text back into the second
                 // argument.
-                __args[1] = str1 + str3;
+                __args[1] = tooltip + infusion;
             }
         }
     }
