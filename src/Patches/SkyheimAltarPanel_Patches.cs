@@ -16,11 +16,11 @@ namespace SkyheimRus.Patches
             // Keys on English words in the status text the original just wrote. Text matching none
             // of them stays untranslated.
             if ( ____timeText.text.Contains( "Close" ) ) {
-                ____timeText.text = $"Закройте сундук, чтобы начать";
+                ____timeText.text = "Закройте сундук, чтобы начать";
             } else if ( ____timeText.text.Contains( "Needs" ) ) {
-                ____timeText.text = $"Нужно больше осколков Эйтра";
+                ____timeText.text = "Нужно больше осколков Эйтра";
             } else if ( ____timeText.text.Contains( "Place" ) ) {
-                ____timeText.text = $"Положите подходящую броню для наполнения";
+                ____timeText.text = "Положите подходящую броню для наполнения";
             }
         }
 
